@@ -42,7 +42,11 @@ namespace Soldato.MailToolkit {
             // Compose message
             using (var message = new MailMessage()) {
                 message.To.Add(to);
-                if (replyTo != null) message.ReplyToList.Add(replyTo);
+                if (replyTo != null) {
+                    message.ReplyToList.Add(replyTo);
+                    // Mono writes no Reply-To header from the list
+                    message.Headers["Reply-To"] = replyTo.ToString();
+                }
                 message.Subject = string.Format(culture, templates.GetString("_SubjectFormat", culture),
                     string.Format(culture, templates.GetString(templateName + "Subject", culture), args));
                 message.Body = string.Format(culture, templates.GetString("_BodyFormat", culture),

@@ -29,13 +29,14 @@ namespace MailToolkit.Tests {
 
         /// <summary>
         /// Posts the form back; a field is named by its control ID, which matches the end of the
-        /// posted name (ctl00$Main$ID). An event target makes it a link button's postback.
+        /// posted name (ctl00$Main$ID). An event target (the control's unique ID) makes it a link
+        /// button's postback.
         /// </summary>
         public string Post(string eventTarget, params (string Id, string Value)[] fields) {
             var names = Regex.Matches(this.Html, "name=\"([^\"]+)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
             var form = Regex.Matches(this.Html, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
                 .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-            if (eventTarget != null) form["__EVENTTARGET"] = names.First(n => n == eventTarget || n.EndsWith("$" + eventTarget)).Replace('_', '$');
+            if (eventTarget != null) form["__EVENTTARGET"] = eventTarget;
             foreach (var field in fields) form[names.First(n => n == field.Id || n.EndsWith("$" + field.Id))] = field.Value;
             var action = WebUtility.HtmlDecode(Regex.Match(this.Html, "<form [^>]*action=\"([^\"]*)\"").Groups[1].Value);
             return this.Load(this.client.PostAsync(new Uri(this.Url, action), new FormUrlEncodedContent(form)).Result);
@@ -78,7 +79,8 @@ namespace MailToolkit.Tests {
             foreach (Match header in Regex.Matches(parts[0], @"^([\w-]+): ([^\r\n]*(?:\r\n[ \t][^\r\n]*)*)", RegexOptions.Multiline)) {
                 mail.Headers[header.Groups[1].Value] = header.Groups[2].Value.Replace("\r\n", "");
             }
-            mail.Body = parts[1];
+            mail.Body = mail.Headers.TryGetValue("Content-Transfer-Encoding", out var encoding) && encoding == "base64"
+                ? System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(parts[1])) : parts[1];
             return mail;
         }
     }
