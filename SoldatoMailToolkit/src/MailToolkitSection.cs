@@ -32,5 +32,38 @@ namespace Soldato.MailToolkit {
         public string TemplatesAssembly {
             get { return (string)this["templatesAssembly"]; }
         }
+
+        /// <summary>
+        /// Key of the keyed hash that makes the confirmation codes.
+        /// </summary>
+        [ConfigurationProperty("codeKey")]
+        public string CodeKey {
+            get { return (string)this["codeKey"]; }
+        }
+
+        /// <summary>
+        /// Format of the subscription confirmation link, absolute or relative to the caller's base
+        /// URI: {0} list name, {1} code, {2} address.
+        /// </summary>
+        [ConfigurationProperty("subscribeLink")]
+        public string SubscribeLink {
+            get { return (string)this["subscribeLink"]; }
+        }
+
+        /// <summary>
+        /// Format of the removal link, as SubscribeLink.
+        /// </summary>
+        [ConfigurationProperty("removeLink")]
+        public string RemoveLink {
+            get { return (string)this["removeLink"]; }
+        }
+
+        /// <summary>
+        /// The mailing lists: one provider each, with name, description and type.
+        /// </summary>
+        [ConfigurationProperty("providers")]
+        public ProviderSettingsCollection Providers {
+            get { return (ProviderSettingsCollection)this["providers"]; }
+        }
     }
 }

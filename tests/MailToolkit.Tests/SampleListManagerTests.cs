@@ -1,0 +1,89 @@
+using System.Text.RegularExpressions;
+
+namespace MailToolkit.Tests {
+
+    public class SampleListManagerTests {
+
+        /// <summary>
+        /// Posts a request on Default.aspx; returns the page and the mails it sent.
+        /// </summary>
+        private static (string Page, List<Mail> Mails) Request(string operation, string email) {
+            var browser = new Browser(8083);
+            browser.Get("");
+            var before = Mail.Files("003");
+            var page = browser.Post(null, ("EmailAddressTextBox", email), ("ListName", "newsletter"), ("ListOperation", operation), ("ButtonSubmit", "Submit"));
+            return (page, Mail.Since("003", before));
+        }
+
+        private static string Link(Mail mail) {
+            return Regex.Match(mail.Body, "href=\"([^\"]+)\"").Groups[1].Value;
+        }
+
+        private static string Subscribe(string email) {
+            return new Browser(8083).Get(Link(Assert.Single(Request("SUB", email).Mails)));
+        }
+
+        [Fact]
+        public void SubscriptionRequestMailsAConfirmationLinkOnce() {
+            var email = "t" + Guid.NewGuid().ToString("N") + "@example.test";
+
+            var (page, mails) = Request("SUB", email);
+            Assert.Contains("Request for subscription confirmation was sent to <code>" + email + "</code>.", page);
+            var mail = Assert.Single(mails);
+            Assert.Equal(email, mail.Headers["To"]);
+            Assert.Equal("Request for subscription", mail.Headers["Subject"]);
+            Assert.StartsWith("http://127.0.0.1:8083/Verify.aspx?op=SUB&l=newsletter&e=", Link(mail));
+
+            new Browser(8083).Get(Link(mail));
+            (page, mails) = Request("SUB", email.ToUpperInvariant());
+            Assert.Contains("is already in mailing list.", page);
+            Assert.Empty(mails);
+        }
+
+        [Fact]
+        public void ValidatorsStopAnEmptyOrMalformedAddress() {
+            Assert.Contains("Enter an e-mail address.", Request("SUB", "").Page);
+            var (page, mails) = Request("SUB", "not an address");
+            Assert.Contains("Enter a valid e-mail address.", page);
+            Assert.Empty(mails);
+        }
+
+        [Fact]
+        public void LinksSubscribeAndRemoveAndAnotherCodeFails() {
+            var email = "t" + Guid.NewGuid().ToString("N") + "@example.test";
+            var browser = new Browser(8083);
+            var subscribeLink = Link(Assert.Single(Request("SUB", email).Mails));
+
+            Assert.Contains("Subscription to Newsletter failed", browser.Get(subscribeLink + "x"));
+            Assert.Contains("Address <code>" + email + "</code> was subscribed to Newsletter.", browser.Get(subscribeLink));
+            Assert.Contains("Subscription to Newsletter failed", browser.Get(subscribeLink));
+
+            var (page, mails) = Request("REM", email);
+            Assert.Contains("Request for removal confirmation was sent", page);
+            var removeLink = Link(Assert.Single(mails));
+            Assert.Contains("Removal from Newsletter failed", browser.Get(subscribeLink.Replace("op=SUB", "op=REM")));
+            Assert.Contains("Address <code>" + email + "</code> was removed from Newsletter.", browser.Get(removeLink));
+            Assert.Contains("Removal from Newsletter failed", browser.Get(removeLink));
+            Assert.Contains("is not in mailing list.", Request("REM", email).Page);
+        }
+
+        [Fact]
+        public void SendMailsEveryMemberItsOwnRemovalLink() {
+            var emails = new[] { "t" + Guid.NewGuid().ToString("N") + "@example.test", "t" + Guid.NewGuid().ToString("N") + "@example.test" };
+            foreach (var email in emails) Subscribe(email);
+            var browser = new Browser(8083);
+            var count = int.Parse(Regex.Match(browser.Get("Send.aspx"), @"Newsletter \((\d+) members\)").Groups[1].Value);
+            var before = Mail.Files("003");
+
+            Assert.Contains("The messages were sent.", browser.Post(null, ("ListName", "newsletter"), ("SubjectTextBox", "News"), ("BodyTextBox", "Hello"), ("ButtonSubmit", "Send")));
+
+            var mails = Mail.Since("003", before);
+            Assert.Equal(count, mails.Count);
+            foreach (var email in emails) {
+                var mail = Assert.Single(mails, m => m.Headers["To"] == email);
+                Assert.Equal("Upcoming event", mail.Headers["Subject"]);
+                Assert.Contains("was removed from Newsletter", browser.Get(Link(mail)));
+            }
+        }
+    }
+}
