@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
-SITES="002_SampleHtmlMail:8082 003_SampleListManager:8083 004_SampleLocalPickup:8084"
+SITES="001_SoldatoMailToolkitListManager:8081 002_SampleHtmlMail:8082 003_SampleListManager:8083 004_SampleLocalPickup:8084"
 RUN=/tmp/mailtoolkit-run
 
 dotnet build MailToolkit.slnx

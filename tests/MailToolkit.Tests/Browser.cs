@@ -60,6 +60,20 @@ namespace MailToolkit.Tests {
         public string Body { get; private set; }
 
         /// <summary>
+        /// The first link in the body.
+        /// </summary>
+        public string Link {
+            get { return Regex.Match(this.Body, "href=\"([^\"]+)\"").Groups[1].Value; }
+        }
+
+        /// <summary>
+        /// An address that no list holds yet.
+        /// </summary>
+        public static string NewAddress() {
+            return "t" + Guid.NewGuid().ToString("N") + "@example.test";
+        }
+
+        /// <summary>
         /// Names of the files in a site's pickup folder (001..004), to tell the new ones later.
         /// </summary>
         public static string[] Files(string site) {

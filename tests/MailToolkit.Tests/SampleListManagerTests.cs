@@ -15,26 +15,22 @@ namespace MailToolkit.Tests {
             return (page, Mail.Since("003", before));
         }
 
-        private static string Link(Mail mail) {
-            return Regex.Match(mail.Body, "href=\"([^\"]+)\"").Groups[1].Value;
-        }
-
         private static string Subscribe(string email) {
-            return new Browser(8083).Get(Link(Assert.Single(Request("SUB", email).Mails)));
+            return new Browser(8083).Get(Assert.Single(Request("SUB", email).Mails).Link);
         }
 
         [Fact]
         public void SubscriptionRequestMailsAConfirmationLinkOnce() {
-            var email = "t" + Guid.NewGuid().ToString("N") + "@example.test";
+            var email = Mail.NewAddress();
 
             var (page, mails) = Request("SUB", email);
             Assert.Contains("Request for subscription confirmation was sent to <code>" + email + "</code>.", page);
             var mail = Assert.Single(mails);
             Assert.Equal(email, mail.Headers["To"]);
             Assert.Equal("Request for subscription", mail.Headers["Subject"]);
-            Assert.StartsWith("http://127.0.0.1:8083/Verify.aspx?op=SUB&l=newsletter&e=", Link(mail));
+            Assert.StartsWith("http://127.0.0.1:8083/Verify.aspx?op=SUB&l=newsletter&e=", mail.Link);
 
-            new Browser(8083).Get(Link(mail));
+            new Browser(8083).Get(mail.Link);
             (page, mails) = Request("SUB", email.ToUpperInvariant());
             Assert.Contains("is already in mailing list.", page);
             Assert.Empty(mails);
@@ -50,9 +46,9 @@ namespace MailToolkit.Tests {
 
         [Fact]
         public void LinksSubscribeAndRemoveAndAnotherCodeFails() {
-            var email = "t" + Guid.NewGuid().ToString("N") + "@example.test";
+            var email = Mail.NewAddress();
             var browser = new Browser(8083);
-            var subscribeLink = Link(Assert.Single(Request("SUB", email).Mails));
+            var subscribeLink = Assert.Single(Request("SUB", email).Mails).Link;
 
             Assert.Contains("Subscription to Newsletter failed", browser.Get(subscribeLink + "x"));
             Assert.Contains("Address <code>" + email + "</code> was subscribed to Newsletter.", browser.Get(subscribeLink));
@@ -60,7 +56,7 @@ namespace MailToolkit.Tests {
 
             var (page, mails) = Request("REM", email);
             Assert.Contains("Request for removal confirmation was sent", page);
-            var removeLink = Link(Assert.Single(mails));
+            var removeLink = Assert.Single(mails).Link;
             Assert.Contains("Removal from Newsletter failed", browser.Get(subscribeLink.Replace("op=SUB", "op=REM")));
             Assert.Contains("Address <code>" + email + "</code> was removed from Newsletter.", browser.Get(removeLink));
             Assert.Contains("Removal from Newsletter failed", browser.Get(removeLink));
@@ -69,7 +65,7 @@ namespace MailToolkit.Tests {
 
         [Fact]
         public void SendMailsEveryMemberItsOwnRemovalLink() {
-            var emails = new[] { "t" + Guid.NewGuid().ToString("N") + "@example.test", "t" + Guid.NewGuid().ToString("N") + "@example.test" };
+            var emails = new[] { Mail.NewAddress(), Mail.NewAddress() };
             foreach (var email in emails) Subscribe(email);
             var browser = new Browser(8083);
             var count = int.Parse(Regex.Match(browser.Get("Send.aspx"), @"Newsletter \((\d+) members\)").Groups[1].Value);
@@ -82,7 +78,7 @@ namespace MailToolkit.Tests {
             foreach (var email in emails) {
                 var mail = Assert.Single(mails, m => m.Headers["To"] == email);
                 Assert.Equal("Upcoming event", mail.Headers["Subject"]);
-                Assert.Contains("was removed from Newsletter", browser.Get(Link(mail)));
+                Assert.Contains("was removed from Newsletter", browser.Get(mail.Link));
             }
         }
     }

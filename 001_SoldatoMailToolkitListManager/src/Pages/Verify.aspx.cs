@@ -31,7 +31,7 @@ namespace Soldato.MailToolkit.ListManager.Pages {
             }
             else if ("r".Equals(this.RouteData.Values["operation"])) {
                 // Removal
-                operationSucceeded = MailingListManager.SubscribeConfirm(listName, address, code);
+                operationSucceeded = MailingListManager.RemoveConfirm(listName, address, code);
                 if (operationSucceeded)
                     this.LiteralMessage.Text = String.Format(Resources.UI.MsgRemSuccess, email, listName);
                 else
