@@ -74,17 +74,14 @@ namespace MailToolkit.Tests {
         }
 
         /// <summary>
-        /// Names of the files in a site's pickup folder (001..004), to tell the new ones later.
+        /// Runs the action, which returns the page it ended on, and the messages it left in the
+        /// site's pickup folder (001..004).
         /// </summary>
-        public static string[] Files(string site) {
-            return Directory.GetFiles("/tmp/mailtoolkit-pickup/" + site, "*.eml");
-        }
-
-        /// <summary>
-        /// The messages that came into the folder since before was taken.
-        /// </summary>
-        public static List<Mail> Since(string site, string[] before) {
-            return Files(site).Except(before).Select(f => Read(File.ReadAllText(f))).ToList();
+        public static (string Page, List<Mail> Mails) Sent(string site, Func<string> action) {
+            var before = Directory.GetFiles("/tmp/mailtoolkit-pickup/" + site);
+            var page = action();
+            var mails = Directory.GetFiles("/tmp/mailtoolkit-pickup/" + site).Except(before).Select(f => Read(File.ReadAllText(f))).ToList();
+            return (page, mails);
         }
 
         private static Mail Read(string text) {

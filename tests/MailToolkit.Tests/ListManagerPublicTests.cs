@@ -8,9 +8,7 @@ namespace MailToolkit.Tests {
         private static (string Page, List<Mail> Mails) Request(string operation, string email) {
             var browser = new Browser(8081);
             browser.Get("");
-            var before = Mail.Files("001");
-            var page = browser.Post(null, ("EmailAddressTextBox", email), ("ListName", "news"), ("ListOperation", operation), ("SubmitButton", "Submit"));
-            return (page, Mail.Since("001", before));
+            return Mail.Sent("001", () => browser.Post(null, ("EmailAddressTextBox", email), ("ListName", "news"), ("ListOperation", operation), ("SubmitButton", "Submit")));
         }
 
         /// <summary>

@@ -8,11 +8,10 @@ namespace MailToolkit.Tests {
         private static Mail Send(string button) {
             var browser = new Browser(8082);
             browser.Get("");
-            var before = Mail.Files("002");
-            var page = browser.Post(button, ("RecipientAddressTextBox", "jan@example.test"), ("ReplyToAddressTextBox", "boss@example.test"),
-                ("Placeholder0TextBox", "Alfa"), ("Placeholder1TextBox", "Žluťoučký kůň"));
+            var (page, mails) = Mail.Sent("002", () => browser.Post(button, ("RecipientAddressTextBox", "jan@example.test"),
+                ("ReplyToAddressTextBox", "boss@example.test"), ("Placeholder0TextBox", "Alfa"), ("Placeholder1TextBox", "Žluťoučký kůň")));
             Assert.Contains("The message was sent.", page);
-            var mail = Assert.Single(Mail.Since("002", before));
+            var mail = Assert.Single(mails);
             Assert.Equal("jan@example.test", mail.Headers["To"]);
             return mail;
         }

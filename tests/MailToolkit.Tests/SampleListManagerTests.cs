@@ -10,9 +10,7 @@ namespace MailToolkit.Tests {
         private static (string Page, List<Mail> Mails) Request(string operation, string email) {
             var browser = new Browser(8083);
             browser.Get("");
-            var before = Mail.Files("003");
-            var page = browser.Post(null, ("EmailAddressTextBox", email), ("ListName", "newsletter"), ("ListOperation", operation), ("ButtonSubmit", "Submit"));
-            return (page, Mail.Since("003", before));
+            return Mail.Sent("003", () => browser.Post(null, ("EmailAddressTextBox", email), ("ListName", "newsletter"), ("ListOperation", operation), ("ButtonSubmit", "Submit")));
         }
 
         private static string Subscribe(string email) {
@@ -69,11 +67,10 @@ namespace MailToolkit.Tests {
             foreach (var email in emails) Subscribe(email);
             var browser = new Browser(8083);
             var count = int.Parse(Regex.Match(browser.Get("Send.aspx"), @"Newsletter \((\d+) members\)").Groups[1].Value);
-            var before = Mail.Files("003");
 
-            Assert.Contains("The messages were sent.", browser.Post(null, ("ListName", "newsletter"), ("SubjectTextBox", "News"), ("BodyTextBox", "Hello"), ("ButtonSubmit", "Send")));
+            var (page, mails) = Mail.Sent("003", () => browser.Post(null, ("ListName", "newsletter"), ("SubjectTextBox", "News"), ("BodyTextBox", "Hello"), ("ButtonSubmit", "Send")));
 
-            var mails = Mail.Since("003", before);
+            Assert.Contains("The messages were sent.", page);
             Assert.Equal(count, mails.Count);
             foreach (var email in emails) {
                 var mail = Assert.Single(mails, m => m.Headers["To"] == email);

@@ -6,12 +6,10 @@ namespace MailToolkit.Tests {
         public void SendsTheGivenNumberOfTemplatedMessagesAndShowsTheTimes() {
             var browser = new Browser(8084);
             browser.Get("");
-            var before = Mail.Files("004");
 
-            var page = browser.Post(null, ("NumberTextBox", "3"), ("SendButton", "Send"));
+            var (page, mails) = Mail.Sent("004", () => browser.Post(null, ("NumberTextBox", "3"), ("SendButton", "Send")));
 
             Assert.Matches(@"Sent in \d+ ms in total, [\d.]+ ms per message", page);
-            var mails = Mail.Since("004", before);
             Assert.Equal(3, mails.Count);
             Assert.Equal(3, mails.Select(m => m.Headers["To"]).Distinct().Count());
             Assert.Equal(new[] { "0", "1", "2" }, mails.Select(m => m.Headers["Subject"].Replace("Local pickup sample: Test message ", "")).Order());

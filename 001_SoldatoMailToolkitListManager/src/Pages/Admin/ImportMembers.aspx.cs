@@ -14,7 +14,7 @@ namespace Soldato.MailToolkit.ListManager.Pages.Admin {
             MailingListProvider provider = MailingListManager.Lists[listName];
 
             // Split, parse, validate address list
-            string[] data = this.AddressListTextBox.Text.ToLower().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string[] data = this.AddressListTextBox.Text.ToLower().Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
             // Keeps scheme, host and port only, as the base for the confirmation links.
             UriBuilder baseUri = new UriBuilder(Request.Url) {
                 Path = "",
