@@ -21,10 +21,10 @@ namespace SampleListManager {
 
                 case "SUB":
                     // Subscribe user
-                    bool success = MailingListManager.SubscribeConfirm(listName, emailAddress, confirmationCode);
+                    bool subscribeConfirmed = MailingListManager.SubscribeConfirm(listName, emailAddress, confirmationCode);
                     // False covers both a wrong code and an address that is already subscribed.
                     // The message cannot tell these cases apart.
-                    if (success) {
+                    if (subscribeConfirmed) {
                         this.LiteralMessage.Text = string.Format("Address <code>{0}</code> was subscribed to {1}.", this.Server.HtmlEncode(emailAddress.Address), MailingListManager.Lists[listName].Description);
                     }
                     else {
@@ -34,9 +34,9 @@ namespace SampleListManager {
 
                 default:
                     // Remove user
-                    bool success2 = MailingListManager.RemoveConfirm(listName, emailAddress, confirmationCode);
+                    bool removeConfirmed = MailingListManager.RemoveConfirm(listName, emailAddress, confirmationCode);
                     // False covers both a wrong code and an address that was already removed.
-                    if (success2) {
+                    if (removeConfirmed) {
                         this.LiteralMessage.Text = string.Format("Address <code>{0}</code> was removed from {1}.", this.Server.HtmlEncode(emailAddress.Address), MailingListManager.Lists[listName].Description);
                     }
                     else {
