@@ -20,13 +20,13 @@ namespace SampleLocalPickup {
             for (int i = 0; i < count; i++) {
                 // A fresh GUID gives each message a distinct recipient.
                 var address = Guid.NewGuid().ToString() + "@sample.example";
-                var subject = "Test";
-                Mailer.SendTemplatedMessage(address, subject, i);
+                var templateName = "Test";
+                Mailer.SendTemplatedMessage(address, templateName, i);
             }
             timer.Stop();
 
             // Show results
-            LiteralStats.Text = String.Format(LiteralStats.Text, timer.ElapsedMilliseconds, (float)timer.ElapsedMilliseconds / (float)count);
+            LiteralStats.Text = String.Format(LiteralStats.Text, timer.ElapsedMilliseconds, (float)timer.ElapsedMilliseconds / count);
             // LiteralStats.Text serves as the format string with {0} total and {1} average
             // placeholders.
             MultiViewPage.SetActiveView(ViewResults);
