@@ -17,7 +17,7 @@ namespace Soldato.MailToolkit {
         private static ResourceManager templates;
 
         public static void SendTemplatedMessage(string to, string templateName, params object[] args) {
-            SendTemplatedMessage(CultureInfo.CurrentUICulture, (MailAddress)null, new MailAddress(to), templateName, args);
+            SendTemplatedMessage(CultureInfo.CurrentUICulture, null, new MailAddress(to), templateName, args);
         }
 
         public static void SendTemplatedMessage(MailAddress replyTo, MailAddress to, string templateName, params object[] args) {
@@ -25,7 +25,7 @@ namespace Soldato.MailToolkit {
         }
 
         public static void SendTemplatedMessage(CultureInfo culture, string to, string templateName, params object[] args) {
-            SendTemplatedMessage(culture, (MailAddress)null, new MailAddress(to), templateName, args);
+            SendTemplatedMessage(culture, null, new MailAddress(to), templateName, args);
         }
 
         /// <summary>

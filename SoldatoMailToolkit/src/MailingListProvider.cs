@@ -41,7 +41,7 @@ namespace Soldato.MailToolkit {
         /// </summary>
         public bool Subscribe(MailAddress address, UriBuilder baseUri) {
             if (this.IsMember(address)) return false;
-            Mailer.SendTemplatedMessage((MailAddress)null, address, "ListSubscriptionVerification", this.GetLink("s", address, baseUri));
+            Mailer.SendTemplatedMessage(null, address, "ListSubscriptionVerification", this.GetLink("s", address, baseUri));
             return true;
         }
 
@@ -51,7 +51,7 @@ namespace Soldato.MailToolkit {
         /// </summary>
         public bool Remove(MailAddress address, UriBuilder baseUri) {
             if (!this.IsMember(address)) return false;
-            Mailer.SendTemplatedMessage((MailAddress)null, address, "ListRemovalVerification", this.GetLink("r", address, baseUri));
+            Mailer.SendTemplatedMessage(null, address, "ListRemovalVerification", this.GetLink("r", address, baseUri));
             return true;
         }
 
@@ -75,7 +75,7 @@ namespace Soldato.MailToolkit {
         /// </summary>
         public void SendMessages(string subject, string body, UriBuilder baseUri) {
             foreach (MailAddress member in this.GetMembers()) {
-                Mailer.SendTemplatedMessage((MailAddress)null, member, "ListMessage", this.GetLink("r", member, baseUri), subject, body);
+                Mailer.SendTemplatedMessage(null, member, "ListMessage", this.GetLink("r", member, baseUri), subject, body);
             }
         }
 
